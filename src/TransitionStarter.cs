@@ -158,6 +158,6 @@ public class TransitionStarter : MonoBehaviour
 
         public void SetFade(bool f)
         {
-            inPos = f;
+            inFade = f;
         }
     }

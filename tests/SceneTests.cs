@@ -129,6 +129,14 @@ public class SceneTests
     }
 
     [Fact]
+    public void FadeKeepsItsOwnFlag()
+    {
+        scene.popUpStarter.SetPos(true);
+        scene.popUpStarter.SetFade(false);
+        Assert.True(scene.popUpStarter.InTransition());
+    }
+
+    [Fact]
     public void DoozyEnumsKeepTheirValues()
     {
         Assert.Equal(new[] { 2, 2, 2, 4, 8 }, new[] { (int)SoundType.UIElements, (int)ControllerInputMode.VirtualButton,
