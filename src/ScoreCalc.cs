@@ -93,7 +93,7 @@ public class ScoreCalc : MonoBehaviour
         {
             // Maps the selected index to the scrollbar's 0..1 range, e.g. index 5 of 11 options
             // gives 0.5.
-            gameObj.GetComponent<Scrollbar>().value = (float)popUp.dropdown.value / (float)(popUp.dropdown.options.Count - 1);
+            gameObj.GetComponent<Scrollbar>().value = (float)popUp.dropdown.value / (popUp.dropdown.options.Count - 1);
         }
     }
 
